@@ -729,7 +729,7 @@ namespace FastDataIntegrity
                 {
                     LogBoth("There were runtime error(s) detected checking all databases.");
                 }
-                if (_log.CancelButtonPressed)
+                if (_log.Canceled)
                 {
                     LogBoth(string.Format(Resources.MSG_CANCELED_BY_USER,
                         Application.ProductName));
