@@ -1,0 +1,2 @@
+-- A database that is not an Accpac company.
+CREATE TABLE CUSTOMERS (ID INT, NAME VARCHAR(40));

@@ -1,0 +1,5 @@
+-- Accpac company whose AR is older and whose GL is newer than the descriptors.
+CREATE TABLE CSCOM (ORGID CHAR(6), CONAME VARCHAR(60));
+INSERT INTO CSCOM VALUES ('OLDINC', 'Old Company Ltd.');
+CREATE TABLE CSAPP (SELECTOR CHAR(2), SEQUENCE CHAR(2), PGMID CHAR(2), PGMVER CHAR(3), DATALEVEL SMALLINT);
+INSERT INTO CSAPP VALUES ('AR', '00', 'AR', '60A', 60), ('GL', '00', 'GL', '66A', 66);
