@@ -1822,7 +1822,7 @@ namespace FastDataIntegrity
             if (!bError)
                 Logging.DisplayMessage(string.Format(Resources.MSG_SUCCEEDED, btnSourceSignonTest.Text));
             else
-                Logging.DisplayError(string.Format(Resources.MSG_FAILED, btnSourceSignonTest.Text) + Resources.MSG_SEE_LOG_TAB);
+                Logging.DisplayError(string.Format(Resources.MSG_FAILED, btnSourceSignonTest.Text) + " " + Resources.MSG_SEE_LOG_TAB);
         }
         //////////////////////////////////////////////////////////////////////
         private void btnLogFiles_Click(object sender, EventArgs e)
