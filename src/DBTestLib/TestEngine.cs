@@ -164,33 +164,34 @@ namespace LansaTra.DBTestLib
                         return false;
                     foreach (ActiveApp app in ActiveApp.getActiveAppList(conn))
                         installed[app.id] = app;
+
+                    Log(string.Empty);
+                    Log("Database " + parameters.databaseName);
+                    foreach (TestParameters.TestAppParameters appParameters in parameters.appList)
+                    {
+                        ActiveApp app;
+                        installed.TryGetValue(appParameters.id, out app);
+                        string sVersion = app != null ? app.version : string.Empty;
+                        bool bGoOn = Raise(TestEventID.AppStarting, appParameters.id, sVersion, null, AppStatus.Completed, 0);
+                        int nErrors = 0;
+                        AppStatus status = bGoOn ? TestApplication(conn, app, results, ref nErrors, ref bGoOn) : AppStatus.Cancelled;
+                        Raise(TestEventID.AppFinished, appParameters.id, sVersion, null, status, nErrors);
+                        if (!bGoOn)
+                            break;
+                    }
                 }
-                catch (Exception ex)
+                catch (SqlException ex)
                 {
                     Log("Cannot test database " + parameters.databaseName + ". Error=" + ex.Message);
                     results.runtimeError = true;
                     return false;
                 }
-
-                Log(string.Empty);
-                Log("Database " + parameters.databaseName);
-                foreach (TestParameters.TestAppParameters appParameters in parameters.appList)
+                finally
                 {
-                    ActiveApp app;
-                    installed.TryGetValue(appParameters.id, out app);
-                    string sVersion = app != null ? app.version : string.Empty;
-                    bool bGoOn = Raise(TestEventID.AppStarting, appParameters.id, sVersion, null, AppStatus.Completed, 0);
-                    int nErrors = 0;
-                    AppStatus status = bGoOn ? TestApplication(conn, app, results, ref nErrors, ref bGoOn) : AppStatus.Cancelled;
-                    Raise(TestEventID.AppFinished, appParameters.id, sVersion, null, status, nErrors);
-                    if (!bGoOn)
-                        break;
+                    // No idle pooled connection to the database stays open after the test.
+                    SqlConnection.ClearPool(conn);
                 }
             }
-            SqlConnection.ClearPool(new SqlConnection(new SqlConnectionStringBuilder
-            {
-                DataSource = parameters.serverName, UserID = parameters.loginID, Password = parameters.loginPW, InitialCatalog = parameters.databaseName
-            }.ConnectionString));
             return true;
         }
         //////////////////////////////////////////////////////////////////////

@@ -76,6 +76,17 @@ namespace FastDataIntegrity.Tests
         }
 
         [Fact]
+        public void RetriesStopOnceTheBackOffWouldPassTheMaximumDelay()
+        {
+            Assert.False(new Logging { Delay = 0, MaximumDelay = 60 }.BinaryExponentialBackoff(1));
+            var log = new Logging { Delay = 1, MaximumDelay = 3, Canceled = true };
+            Assert.True(log.BinaryExponentialBackoff(2));
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            Assert.False(new Logging { Delay = 1, MaximumDelay = 6 }.BinaryExponentialBackoff(3));
+            Assert.True(watch.ElapsedMilliseconds < 1000);
+        }
+
+        [Fact]
         public void MissingAttachmentIsLeftOut()
         {
             string file = Path.Combine(Servers.Folder, "attached.log");
