@@ -7,27 +7,18 @@ namespace LansaTra.DBToolsLib
     // One row of the databases grid.
     public class Database
     {
-        private string _databaseName = string.Empty;
-        private string _companyName = string.Empty;
-        private bool _enabled = true;
-
-        public string DatabaseName
-        {
-            get { return _databaseName; }
-            set { Changed |= _databaseName != value; _databaseName = value; }
-        }
-        public string CompanyName
-        {
-            get { return _companyName; }
-            set { Changed |= _companyName != value; _companyName = value; }
-        }
-        public bool Enabled
-        {
-            get { return _enabled; }
-            set { Changed |= _enabled != value; _enabled = value; }
-        }
+        public string DatabaseName { get; set; }
+        public string CompanyName { get; set; }
+        public bool Enabled { get; set; }
         [XmlIgnore]
         public bool Changed { get; set; }
+
+        public Database()
+        {
+            DatabaseName = string.Empty;
+            CompanyName = string.Empty;
+            Enabled = true;
+        }
     }
 
     //////////////////////////////////////////////////////////////////////
