@@ -4,6 +4,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 export DEBIAN_FRONTEND=noninteractive
+export HOME="${HOME:-$(getent passwd "$(id -u)" | cut -d: -f6)}"
 if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v cupsd >/dev/null \
     || ! command -v pdftotext >/dev/null || ! /usr/bin/python3 -c "import aiosmtpd" 2>/dev/null \
     || [ ! -e /usr/lib/cups/backend/cups-pdf ]; then
@@ -12,8 +13,10 @@ if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command
         cups printer-driver-cups-pdf poppler-utils
 fi
 # The printer: CUPS with the cups-pdf printer, whose pages land as PDF files in ~/PDF.
-lpstat -r >/dev/null 2>&1 || cupsd
-for i in $(seq 50); do lpstat -r >/dev/null 2>&1 && break; sleep 0.2; done
+# lpstat -r exits 0 whether or not the scheduler runs: read what it says.
+cups_running() { lpstat -r 2>/dev/null | grep -q "scheduler is running"; }
+cups_running || cupsd
+for i in $(seq 50); do cups_running && break; sleep 0.2; done
 lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -v cups-pdf:/ -E -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null
 lpadmin -d PDF
 dotnet build tests/FastDataIntegrity.Tests -c Release
