@@ -20,6 +20,7 @@ for i in $(seq 50); do cups_running && break; sleep 0.2; done
 lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -v cups-pdf:/ -E -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null
 lpadmin -d PDF
 dotnet build tests/FastDataIntegrity.Tests -c Release
+packages="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')"
 cd tests/FastDataIntegrity.Tests/bin/Release/net48
-xvfb-run -a -s "-screen 0 1280x1024x24" mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+xvfb-run -a -s "-screen 0 1280x1024x24" mono "${packages%/}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
     FastDataIntegrity.Tests.exe -noshadow -parallel none
