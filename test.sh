@@ -14,7 +14,7 @@ if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command
 fi
 # The printer: CUPS with the cups-pdf printer, whose pages land as PDF files in ~/PDF.
 # lpstat -r exits 0 whether or not the scheduler runs: read what it says.
-cups_running() { lpstat -r 2>/dev/null | grep -q "scheduler is running"; }
+cups_running() { [ "$(LC_ALL=C lpstat -r 2>/dev/null)" = "scheduler is running" ]; }
 cups_running || cupsd
 for i in $(seq 50); do cups_running && break; sleep 0.2; done
 lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -v cups-pdf:/ -E -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null
