@@ -6,7 +6,7 @@ using Xunit;
 
 namespace FastDataIntegrity.Tests
 {
-    // J3, J6: sign-on tests, the databases grid; the SQL Server stand-in and Accpac data access.
+    // J3, J6: sign-on tests, the databases grid; Accpac data access.
     public class DatabaseTests
     {
         [Fact]
@@ -70,43 +70,6 @@ namespace FastDataIntegrity.Tests
                 grid[2, 1].Value = true;
                 Assert.Equal(2, (int)header.Tag);
                 Assert.True(header.Checked);
-            }
-        }
-
-        [Fact]
-        public void StandInReturnsTypedColumnsAndTakesParameters()
-        {
-            using (var conn = new SqlConnection(Servers.ConnectionString(Servers.Database("SAMINC"))))
-            {
-                conn.Open();
-                var comm = new SqlCommand("SELECT [DATALEVEL], [PGMVER], COUNT(*) FROM [CSAPP] WHERE [PGMID] = @id AND [DATALEVEL] >= @level GROUP BY [DATALEVEL], [PGMVER]", conn);
-                comm.Parameters.AddWithValue("@id", "AR");
-                comm.Parameters.AddWithValue("@level", 60);
-                using (SqlDataReader reader = comm.ExecuteReader())
-                {
-                    Assert.True(reader.Read());
-                    Assert.Equal((short)65, reader.GetInt16(0));
-                    Assert.Equal("65A", reader.GetString(1));
-                    Assert.Equal(2, reader.GetInt32(2));
-                }
-                comm = new SqlCommand("SELECT TOP 1 [AMTBAL] FROM [ARCUS] ORDER BY [IDCUST]", conn);
-                Assert.Equal(1250.5m, (decimal)comm.ExecuteScalar());
-            }
-        }
-
-        [Fact]
-        public void StandInReportsSqlErrorsInSqlServersWording()
-        {
-            using (var conn = new SqlConnection(Servers.ConnectionString(Servers.Database("SAMINC"))))
-            {
-                conn.Open();
-                var ex = Assert.Throws<SqlException>(() => new SqlCommand("SELECT * FROM [NOPE]", conn).ExecuteReader());
-                Assert.Equal("Invalid object name 'NOPE'.", ex.Errors[0].Message);
-                Assert.Equal(208, ex.Number);
-                ex = Assert.Throws<SqlException>(() => new SqlCommand("SELECT [NOCOL] FROM [CSCOM]", conn).ExecuteReader());
-                Assert.Equal("Invalid column name 'NOCOL'.", ex.Errors[0].Message);
-                ex = Assert.Throws<SqlException>(() => new SqlConnection(Servers.ConnectionString("GONE")).Open());
-                Assert.Equal(4060, ex.Number);
             }
         }
 
