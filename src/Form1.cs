@@ -251,9 +251,11 @@ namespace FastDataIntegrity
                 }
                 conn.Close();
             }
-            catch
+            catch (Exception ex)
             {
                 //keep going even if this fails
+                LogBoth(ex.Message, EventLogEntryType.Error);
+                _bRuntimeErrors = true;
             }
             finally
             {
@@ -660,8 +662,9 @@ namespace FastDataIntegrity
                     if (!string.IsNullOrEmpty(_settings.FiscalYear))
                         _testParameters.earliestFiscalYear = _settings.FiscalYear;
 
-                    // On failure, ApplicationsToTest returns whatever it had gathered, which is
-                    // often nothing. An empty list means no test runs for this database.
+                    // On failure, ApplicationsToTest logs the error as a runtime error and returns
+                    // whatever it had gathered, which is often nothing. An empty list means no
+                    // test runs for this database.
                     _testParameters.appList = ApplicationsToTest(_testParameters);
 
                     LogApplicationsNotSupported(_testParameters);
@@ -1767,9 +1770,10 @@ namespace FastDataIntegrity
                 try
                 {
                     string sMessage;
+                    SqlConnection conn = null;
                     try
                     {
-                        var conn = new SqlConnection(BuildConnectionString(cbServerName.Text, txtLoginID.Text, txtPassword.Text, sDatabaseName));
+                        conn = new SqlConnection(BuildConnectionString(cbServerName.Text, txtLoginID.Text, txtPassword.Text, sDatabaseName));
                         conn.Open();
                         // A database that opens but is not an Accpac database is still logged as a
                         // successful sign-on, but it marks the whole test as failed.
@@ -1795,6 +1799,8 @@ namespace FastDataIntegrity
                     }
                     catch (Exception ex)
                     {
+                        if (conn != null)
+                            conn.Close();
                         log.Nesting++;
                         log.Screen(ex.Message);
                         log.Nesting--;
@@ -1905,7 +1911,7 @@ namespace FastDataIntegrity
                 }
                 for (int c = 0; c < dg.ColumnCount; c++)
                 {
-                    widths[c] = dg.Columns[c].HeaderText.Length;
+                    widths[c] = headers[c].Length;
                 }
                 foreach (DataGridViewRow dr in dg.Rows)
                 {
@@ -2141,8 +2147,8 @@ namespace FastDataIntegrity
             // count, capped at the data row count; an unchecked row lowers it, never below 0. For
             // example, with 3 rows of which 2 are checked, checking the third gives 3 and the
             // header box turns on.
-            if ((bool)box.Value && boxesChecked < rowCount)
-                boxesChecked++;
+            if ((bool)box.Value)
+                boxesChecked = Math.Min(boxesChecked + 1, rowCount);
             else if (boxesChecked > 0)
                 boxesChecked--;
             SetDataGridCheckBox(dg, chk, boxesChecked);
@@ -2452,7 +2458,7 @@ namespace FastDataIntegrity
 
             if (string.IsNullOrEmpty(txtTaskName.Text))
             {
-                Logging.DisplayError("In order to create a Scheduled Task the '" + txtTaskName.Text + "' cannot be blank.");
+                Logging.DisplayError("In order to create a Scheduled Task the '" + lblTaskName.Text + "' cannot be blank.");
                 return;
             }
 

@@ -27,6 +27,10 @@ namespace FastDataIntegrity.Tests
             settings.Loglevel = Logging.LogLevel.Detail;
             using (var h = new Harness(settings))
             {
+                // Shown, the databases grid moves its Enabled header text into the column's Tag.
+                var tab = h.Get<TabPage>("tabDatabases");
+                ((TabControl)tab.Parent).SelectedTab = tab;
+                Harness.Pump();
                 h.Click("btnProcess", "Yes");
                 string log = h.Log;
                 Assert.Contains("Checking Application: AR 65A", log);
@@ -36,6 +40,8 @@ namespace FastDataIntegrity.Tests
                 Assert.Contains("does not support version AR60A.", log);
                 Assert.Contains("does not support version GL66A. You should upgrade", log);
                 Assert.Contains("NOTACC is not an Accpac database.", log);
+                Assert.Contains("Database Name Company Name Enabled", log);
+                Assert.Contains("_____________ ____________ _______", log);
                 Assert.Contains("FastDataIntegrity completed with warnings.", log);
                 string file = File.ReadAllText(LogFile(settings));
                 Assert.Contains("There were 5 error(s) detected in all databases.", file);
@@ -46,17 +52,27 @@ namespace FastDataIntegrity.Tests
         }
 
         [Fact]
+        public void RunFailsOnADatabaseWhoseApplicationsCannotBeListed()
+        {
+            using (var h = new Harness(Harness.NewSettings(Servers.Database("BADAPP"))))
+            {
+                h.Click("btnProcess", "Yes");
+                Assert.Contains("ERROR: Data is Null.", h.Log);
+                Assert.Contains("There were runtime error(s) detected checking all databases.", h.Log);
+                Assert.Contains("FastDataIntegrity failed.", h.Log);
+            }
+        }
+
+        [Fact]
         public void CancelStopsTheRun()
         {
             using (var h = new Harness(Harness.NewSettings(Servers.Database("SAMINC"))))
             {
                 var cancel = h.Get<Button>("btnCancel");
-                using (var timer = new Timer { Interval = 1 })
-                {
-                    timer.Tick += (s, e) => { if (cancel.Visible) cancel.PerformClick(); };
-                    timer.Start();
-                    h.Click("btnProcess", "Yes");
-                }
+                var txtLog = h.Get<TextBox>("txtLog");
+                // Cancel is pressed as soon as the first database is being checked.
+                txtLog.TextChanged += (s, e) => { if (cancel.Visible && txtLog.Text.Contains("Checking")) cancel.PerformClick(); };
+                h.Click("btnProcess", "Yes");
                 Assert.Contains("FastDataIntegrity was canceled by the user.", h.Log);
                 Assert.DoesNotContain("integrity error(s) detected", h.Log);
             }
