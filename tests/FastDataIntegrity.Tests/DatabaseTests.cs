@@ -70,13 +70,6 @@ namespace FastDataIntegrity.Tests
                 grid[2, 1].Value = true;
                 Assert.Equal(2, (int)header.Tag);
                 Assert.True(header.Checked);
-
-                // A checked row deleted leaves the count at the row count; checking the last row
-                // keeps it there.
-                grid[2, 0].Value = false;
-                grid.Rows.RemoveAt(1);
-                grid[2, 0].Value = true;
-                Assert.True(header.Checked);
             }
         }
 

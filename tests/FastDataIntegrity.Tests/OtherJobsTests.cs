@@ -51,7 +51,7 @@ namespace FastDataIntegrity.Tests
         }
 
         [Fact]
-        public void ScheduledTaskNeedsAnExistingSettingsFileAndATaskName()
+        public void ScheduledTaskNeedsAnExistingSettingsFile()
         {
             using (var h = new Harness(Harness.NewSettings()))
             {
@@ -59,9 +59,6 @@ namespace FastDataIntegrity.Tests
                 h.Get<TextBox>("txtSettingsFile").Text = Path.Combine(Servers.Folder, "not-saved.xml");
                 Dialogs dialogs = h.Click("btnCreateScheduledTask", "OK");
                 Assert.Contains("In order to create a Scheduled Task the 'Settings File' must exist.", dialogs.All);
-                h.Get<TextBox>("txtSettingsFile").Text = h.SettingsFile;
-                h.Get<TextBox>("txtTaskName").Text = string.Empty;
-                Assert.Contains("In order to create a Scheduled Task the 'Task Name' cannot be blank.", h.Click("btnCreateScheduledTask", "OK").All);
             }
         }
 

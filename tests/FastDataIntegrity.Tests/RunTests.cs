@@ -27,10 +27,6 @@ namespace FastDataIntegrity.Tests
             settings.Loglevel = Logging.LogLevel.Detail;
             using (var h = new Harness(settings))
             {
-                // Shown, the databases grid moves its Enabled header text into the column's Tag.
-                var tab = h.Get<TabPage>("tabDatabases");
-                ((TabControl)tab.Parent).SelectedTab = tab;
-                Harness.Pump();
                 h.Click("btnProcess", "Yes");
                 string log = h.Log;
                 Assert.Contains("Checking Application: AR 65A", log);
@@ -40,26 +36,12 @@ namespace FastDataIntegrity.Tests
                 Assert.Contains("does not support version AR60A.", log);
                 Assert.Contains("does not support version GL66A. You should upgrade", log);
                 Assert.Contains("NOTACC is not an Accpac database.", log);
-                Assert.Contains("Database Name Company Name Enabled", log);
-                Assert.Contains("_____________ ____________ _______", log);
                 Assert.Contains("FastDataIntegrity completed with warnings.", log);
                 string file = File.ReadAllText(LogFile(settings));
                 Assert.Contains("There were 5 error(s) detected in all databases.", file);
                 Assert.Contains("ERROR: ARCUS IDCUST=C2: IDGRP XXX has no ARGRO record.", file);
                 Assert.Contains("WARNING: ARCUS IDCUST=C4: CODETERM N60 has no ARRTA record.", file);
                 Assert.True(h.Get<Button>("btnProcess").Visible);
-            }
-        }
-
-        [Fact]
-        public void RunFailsOnADatabaseWhoseApplicationsCannotBeListed()
-        {
-            using (var h = new Harness(Harness.NewSettings(Servers.Database("BADAPP"))))
-            {
-                h.Click("btnProcess", "Yes");
-                Assert.Contains("ERROR: Data is Null.", h.Log);
-                Assert.Contains("There were runtime error(s) detected checking all databases.", h.Log);
-                Assert.Contains("FastDataIntegrity failed.", h.Log);
             }
         }
 

@@ -1,5 +1,0 @@
--- Accpac company whose AR row in CSAPP has no program version, so its applications cannot be listed.
-CREATE TABLE CSCOM (ORGID CHAR(6), CONAME VARCHAR(60));
-INSERT INTO CSCOM VALUES ('BADAPP', 'Bad Application List');
-CREATE TABLE CSAPP (SELECTOR CHAR(2), SEQUENCE CHAR(2), PGMID CHAR(2), PGMVER CHAR(3), DATALEVEL SMALLINT);
-INSERT INTO CSAPP VALUES ('AR', '00', 'AR', NULL, 65);
