@@ -33,7 +33,7 @@ namespace FastDataIntegrity
             this.txtPassword = new System.Windows.Forms.TextBox();
             this.txtLoginID = new System.Windows.Forms.TextBox();
             this.lbPassword = new System.Windows.Forms.Label();
-            this.lblTargetlLoginID = new System.Windows.Forms.Label();
+            this.lblTargetLoginID = new System.Windows.Forms.Label();
             this.lblTargetServer = new System.Windows.Forms.Label();
             this.btnSignOnTest = new System.Windows.Forms.Button();
             this.txtTaskName = new System.Windows.Forms.TextBox();
@@ -87,12 +87,12 @@ namespace FastDataIntegrity
             this.name = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.selected = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.Tabemail = new System.Windows.Forms.TabPage();
-            this.lblFtpDelay1 = new System.Windows.Forms.Label();
-            this.lblFtpRetries1 = new System.Windows.Forms.Label();
+            this.lblDelay2 = new System.Windows.Forms.Label();
+            this.lblMaxDelay2 = new System.Windows.Forms.Label();
             this.txtDelay = new System.Windows.Forms.TextBox();
             this.txtMaxDelay = new System.Windows.Forms.TextBox();
-            this.lblFtpDelay = new System.Windows.Forms.Label();
-            this.lblFtpRetries = new System.Windows.Forms.Label();
+            this.lblDelay = new System.Windows.Forms.Label();
+            this.lblMaxDelay = new System.Windows.Forms.Label();
             this.chkSendMailTo = new System.Windows.Forms.CheckBox();
             this.gpbEmail = new System.Windows.Forms.GroupBox();
             this.txtMailSubject = new System.Windows.Forms.TextBox();
@@ -192,7 +192,7 @@ namespace FastDataIntegrity
             this.groupDatabaseServerSettings.Controls.Add(this.txtPassword);
             this.groupDatabaseServerSettings.Controls.Add(this.txtLoginID);
             this.groupDatabaseServerSettings.Controls.Add(this.lbPassword);
-            this.groupDatabaseServerSettings.Controls.Add(this.lblTargetlLoginID);
+            this.groupDatabaseServerSettings.Controls.Add(this.lblTargetLoginID);
             this.groupDatabaseServerSettings.Controls.Add(this.lblTargetServer);
             this.groupDatabaseServerSettings.Controls.Add(this.btnSignOnTest);
             this.groupDatabaseServerSettings.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -239,15 +239,15 @@ namespace FastDataIntegrity
             this.lbPassword.Text = "Password";
             this.lbPassword.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // lblTargetlLoginID
+            // lblTargetLoginID
             // 
-            this.lblTargetlLoginID.AutoSize = true;
-            this.lblTargetlLoginID.Location = new System.Drawing.Point(8, 54);
-            this.lblTargetlLoginID.Name = "lblTargetlLoginID";
-            this.lblTargetlLoginID.Size = new System.Drawing.Size(57, 16);
-            this.lblTargetlLoginID.TabIndex = 3;
-            this.lblTargetlLoginID.Text = "Login ID";
-            this.lblTargetlLoginID.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.lblTargetLoginID.AutoSize = true;
+            this.lblTargetLoginID.Location = new System.Drawing.Point(8, 54);
+            this.lblTargetLoginID.Name = "lblTargetLoginID";
+            this.lblTargetLoginID.Size = new System.Drawing.Size(57, 16);
+            this.lblTargetLoginID.TabIndex = 3;
+            this.lblTargetLoginID.Text = "Login ID";
+            this.lblTargetLoginID.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // lblTargetServer
             // 
@@ -817,12 +817,12 @@ namespace FastDataIntegrity
             // 
             // Tabemail
             // 
-            this.Tabemail.Controls.Add(this.lblFtpDelay1);
-            this.Tabemail.Controls.Add(this.lblFtpRetries1);
+            this.Tabemail.Controls.Add(this.lblDelay2);
+            this.Tabemail.Controls.Add(this.lblMaxDelay2);
             this.Tabemail.Controls.Add(this.txtDelay);
             this.Tabemail.Controls.Add(this.txtMaxDelay);
-            this.Tabemail.Controls.Add(this.lblFtpDelay);
-            this.Tabemail.Controls.Add(this.lblFtpRetries);
+            this.Tabemail.Controls.Add(this.lblDelay);
+            this.Tabemail.Controls.Add(this.lblMaxDelay);
             this.Tabemail.Controls.Add(this.chkSendMailTo);
             this.Tabemail.Controls.Add(this.gpbEmail);
             this.Tabemail.Location = new System.Drawing.Point(4, 22);
@@ -833,25 +833,25 @@ namespace FastDataIntegrity
             this.Tabemail.Text = "Email Notification";
             this.Tabemail.UseVisualStyleBackColor = true;
             // 
-            // lblFtpDelay1
+            // lblDelay2
             // 
-            this.lblFtpDelay1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.lblFtpDelay1.AutoSize = true;
-            this.lblFtpDelay1.Location = new System.Drawing.Point(266, 478);
-            this.lblFtpDelay1.Name = "lblFtpDelay1";
-            this.lblFtpDelay1.Size = new System.Drawing.Size(80, 13);
-            this.lblFtpDelay1.TabIndex = 7;
-            this.lblFtpDelay1.Text = "(0 - 99 Minutes)";
+            this.lblDelay2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.lblDelay2.AutoSize = true;
+            this.lblDelay2.Location = new System.Drawing.Point(266, 478);
+            this.lblDelay2.Name = "lblDelay2";
+            this.lblDelay2.Size = new System.Drawing.Size(80, 13);
+            this.lblDelay2.TabIndex = 7;
+            this.lblDelay2.Text = "(0 - 99 Minutes)";
             // 
-            // lblFtpRetries1
+            // lblMaxDelay2
             // 
-            this.lblFtpRetries1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.lblFtpRetries1.AutoSize = true;
-            this.lblFtpRetries1.Location = new System.Drawing.Point(266, 446);
-            this.lblFtpRetries1.Name = "lblFtpRetries1";
-            this.lblFtpRetries1.Size = new System.Drawing.Size(86, 13);
-            this.lblFtpRetries1.TabIndex = 4;
-            this.lblFtpRetries1.Text = "(0 - 999 Minutes)";
+            this.lblMaxDelay2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.lblMaxDelay2.AutoSize = true;
+            this.lblMaxDelay2.Location = new System.Drawing.Point(266, 446);
+            this.lblMaxDelay2.Name = "lblMaxDelay2";
+            this.lblMaxDelay2.Size = new System.Drawing.Size(86, 13);
+            this.lblMaxDelay2.TabIndex = 4;
+            this.lblMaxDelay2.Text = "(0 - 999 Minutes)";
             // 
             // txtDelay
             // 
@@ -861,8 +861,8 @@ namespace FastDataIntegrity
             this.txtDelay.Name = "txtDelay";
             this.txtDelay.Size = new System.Drawing.Size(55, 20);
             this.txtDelay.TabIndex = 6;
-            this.txtDelay.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtMaxDelay_KeyDown);
-            this.txtDelay.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtMaxDelay_KeyPress);
+            this.txtDelay.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtDelay_KeyDown);
+            this.txtDelay.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtDelay_KeyPress);
             // 
             // txtMaxDelay
             // 
@@ -872,30 +872,30 @@ namespace FastDataIntegrity
             this.txtMaxDelay.Name = "txtMaxDelay";
             this.txtMaxDelay.Size = new System.Drawing.Size(55, 20);
             this.txtMaxDelay.TabIndex = 3;
-            this.txtMaxDelay.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtDelay_KeyDown);
-            this.txtMaxDelay.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtDelay_KeyPress);
+            this.txtMaxDelay.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtMaxDelay_KeyDown);
+            this.txtMaxDelay.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtMaxDelay_KeyPress);
             // 
-            // lblFtpDelay
+            // lblDelay
             // 
-            this.lblFtpDelay.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.lblFtpDelay.AutoSize = true;
-            this.lblFtpDelay.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblFtpDelay.Location = new System.Drawing.Point(1, 479);
-            this.lblFtpDelay.Name = "lblFtpDelay";
-            this.lblFtpDelay.Size = new System.Drawing.Size(189, 16);
-            this.lblFtpDelay.TabIndex = 5;
-            this.lblFtpDelay.Text = "Delay Between Retry Attempts";
+            this.lblDelay.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.lblDelay.AutoSize = true;
+            this.lblDelay.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblDelay.Location = new System.Drawing.Point(1, 479);
+            this.lblDelay.Name = "lblDelay";
+            this.lblDelay.Size = new System.Drawing.Size(189, 16);
+            this.lblDelay.TabIndex = 5;
+            this.lblDelay.Text = "Delay Between Retry Attempts";
             // 
-            // lblFtpRetries
+            // lblMaxDelay
             // 
-            this.lblFtpRetries.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.lblFtpRetries.AutoSize = true;
-            this.lblFtpRetries.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblFtpRetries.Location = new System.Drawing.Point(1, 446);
-            this.lblFtpRetries.Name = "lblFtpRetries";
-            this.lblFtpRetries.Size = new System.Drawing.Size(138, 16);
-            this.lblFtpRetries.TabIndex = 2;
-            this.lblFtpRetries.Text = "Maximum Delay Time";
+            this.lblMaxDelay.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.lblMaxDelay.AutoSize = true;
+            this.lblMaxDelay.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblMaxDelay.Location = new System.Drawing.Point(1, 446);
+            this.lblMaxDelay.Name = "lblMaxDelay";
+            this.lblMaxDelay.Size = new System.Drawing.Size(138, 16);
+            this.lblMaxDelay.TabIndex = 2;
+            this.lblMaxDelay.Text = "Maximum Delay Time";
             // 
             // chkSendMailTo
             // 
@@ -1286,12 +1286,12 @@ namespace FastDataIntegrity
         internal Label lblTaskName;
         private FolderBrowserDialog folderBrowserDialog1;
         internal Button btnSourceSignonTest;
-        internal Label lblFtpDelay1;
-        internal Label lblFtpRetries1;
+        internal Label lblDelay2;
+        internal Label lblMaxDelay2;
         internal TextBox txtDelay;
         internal TextBox txtMaxDelay;
-        internal Label lblFtpDelay;
-        internal Label lblFtpRetries;
+        internal Label lblDelay;
+        internal Label lblMaxDelay;
         private GroupBox groupDatabaseServerSettings;
         internal Button btnSignOnTest;
 		private Button btnLogFiles;
@@ -1300,7 +1300,7 @@ namespace FastDataIntegrity
         private TextBox txtPassword;
         private TextBox txtLoginID;
         private Label lbPassword;
-        private Label lblTargetlLoginID;
+        private Label lblTargetLoginID;
         private Label lblTargetServer;
         private TabPage tabApplications;
         private CheckBox chkAllApps;

@@ -1976,7 +1976,7 @@ namespace FastDataIntegrity
 
                 // Only the server and the login ID are logged; the password box is not.
                 LogBoth(lblTargetServer.Text + ": " + cbServerName.Text);
-                LogBoth(lblTargetlLoginID.Text + ": " + txtLoginID.Text);
+                LogBoth(lblTargetLoginID.Text + ": " + txtLoginID.Text);
 
                 LogBoth(string.Empty);
                 LogGrid(dgDatabases);
