@@ -101,14 +101,14 @@ namespace FastDataIntegrity
             {
                 Point pt = Properties.Settings.Default.Location;
                 Size sz = Properties.Settings.Default.Size;
-                string ssState = Properties.Settings.Default.WindowState;
+                string sState = Properties.Settings.Default.WindowState;
 
                 // A zero size or a blank state means nothing has been saved yet, so the designer
                 // layout is kept.
-                if (sz.Width == 0 || sz.Height == 0 || string.IsNullOrWhiteSpace(ssState))
+                if (sz.Width == 0 || sz.Height == 0 || string.IsNullOrWhiteSpace(sState))
                     return;
 
-                FormWindowState fs = ssState.Equals("Maximized") ? FormWindowState.Maximized : FormWindowState.Normal;
+                FormWindowState fs = sState.Equals("Maximized") ? FormWindowState.Maximized : FormWindowState.Normal;
                 switch (fs)
                 {
                     case FormWindowState.Normal:
@@ -771,13 +771,13 @@ namespace FastDataIntegrity
                             _settings.Email.Attachments.Clear();
                             _settings.Email.Attachments.Add(_log.LogFileName);
                             int nBackoff = 0;
-                            bool bEmailLogFileAttached;
+                            bool bSslFallback;
                             // Subject is rebuilt on every attempt, so its date and time show when
                             // that attempt was made, not when the run ended. Between attempts the
                             // code waits in _log.BinaryExponentialBackoff, and _log was built with
                             // the Delay and MaximumDelay settings. The retries stop when that call
                             // returns false.
-                            while (!_settings.Email.Send(_log, false, out bEmailLogFileAttached, Subject(_log.ExitCode)))
+                            while (!_settings.Email.Send(_log, false, out bSslFallback, Subject(_log.ExitCode)))
                             {
                                 nBackoff ++;
                                 if (!_log.BinaryExponentialBackoff(nBackoff))
@@ -1206,8 +1206,7 @@ namespace FastDataIntegrity
                 {
                     try
                     {
-                        var xml = new Settings();
-                        var xs = new XmlSerializer(xml.GetType());
+                        var xs = new XmlSerializer(typeof(Settings));
                         var xmlDefs = (Settings)xs.Deserialize(sr);
                         if (xmlDefs == null)
                         {
@@ -1530,12 +1529,12 @@ namespace FastDataIntegrity
                     OnlySendEmailIfErrorsDetected = chkOnlySendEmailIfErrorsOrWarningsDetected.Checked
                 };
 
-                bool bEmailLogFileAttached;
-                if (email.Send(log, true, out bEmailLogFileAttached, Application.ProductName))
+                bool bSslFallback;
+                if (email.Send(log, true, out bSslFallback, Application.ProductName))
                 {
                     // When Send reports success with the out flag set, the message says the send
                     // worked only with Enable SSL unchecked.
-                    string sText = !bEmailLogFileAttached ? string.Format(Resources.MSG_SUCCEEDED, btnMailTest.Text) :
+                    string sText = !bSslFallback ? string.Format(Resources.MSG_SUCCEEDED, btnMailTest.Text) :
                     string.Format("{0} failed with '{1}' checked. However, {0} succeeded with '{1}' unchecked. {2} {3} does not support '{1}' so it should be unchecked.",
                         btnMailTest.Text, chkEnableSSL.Text, lblSmtpServer.Text, txtSmtpServer.Text);
                     log.Screen(sText);
@@ -1848,25 +1847,25 @@ namespace FastDataIntegrity
         private void PrintTextFileHandler(object sender, PrintPageEventArgs ppeArgs)
         {
             Graphics g = ppeArgs.Graphics;
-            int iLinesPerPage = 0;
+            int lineCount = 0;
 
-            float iLeftMargin = ppeArgs.MarginBounds.Left;
-            float iTopMargin = ppeArgs.MarginBounds.Top;
+            float leftMargin = ppeArgs.MarginBounds.Left;
+            float topMargin = ppeArgs.MarginBounds.Top;
             string sLine = null;
 
-            float iGetHeight = txtLog.Font.GetHeight(g);
+            float lineHeight = txtLog.Font.GetHeight(g);
 
-            float iLinesPerPageF = ppeArgs.MarginBounds.Height / iGetHeight;
+            float linesPerPage = ppeArgs.MarginBounds.Height / lineHeight;
 
             // The reader keeps its position between PrintPage calls, so each page continues where
             // the last one stopped. Lines per page is a float ratio. For example, a 1000-unit
             // margin height with 14-unit lines gives 71.4, so rows 0 to 71 (72 lines) are drawn.
-            while (iLinesPerPage < iLinesPerPageF && ((sLine = _readerLog.ReadLine()) != null))
+            while (lineCount < linesPerPage && ((sLine = _readerLog.ReadLine()) != null))
             {
-                float yPos = iTopMargin + (iLinesPerPage * iGetHeight);
+                float yPos = topMargin + (lineCount * lineHeight);
                 g.DrawString(sLine, txtLog.Font, Brushes.Black,
-                    iLeftMargin, yPos, new StringFormat());
-                iLinesPerPage++;
+                    leftMargin, yPos, new StringFormat());
+                lineCount++;
             }
             // A non-null last line means the loop stopped because the page was full, so another
             // PrintPage call is requested. Null means the text ran out.
@@ -2218,7 +2217,7 @@ namespace FastDataIntegrity
             {
                 if (row.IsNewRow)
                     continue;
-                ((DataGridViewCheckBoxCell)row.Cells[columnIndex]).Value = bChecked;
+                row.Cells[columnIndex].Value = bChecked;
                 // Committing after each assignment keeps the value from being held as a pending
                 // edit in the current cell.
                 dg.EndEdit();
@@ -2641,8 +2640,8 @@ namespace FastDataIntegrity
 
         private void checkForProductUpdatesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var wpf = new CheckForUpdates(Helper.BuildDate);
-            wpf.ShowDialog();
+            var checkForUpdates = new CheckForUpdates(Helper.BuildDate);
+            checkForUpdates.ShowDialog();
         }
 
         private bool UnlockChilkat()
