@@ -6,7 +6,7 @@ using Xunit;
 
 namespace FastDataIntegrity.Tests
 {
-    // J3, J6: sign-on tests, the databases grid; Accpac data access.
+    // The sign-on tests, the databases grid; Accpac data access.
     public class DatabaseTests
     {
         [Fact]

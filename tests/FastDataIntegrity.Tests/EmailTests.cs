@@ -6,7 +6,7 @@ using Xunit;
 
 namespace FastDataIntegrity.Tests
 {
-    // J8 and the run's notification: sending through the SMTP stand-in (aiosmtpd).
+    // Send Test Email and the run's notification: sending through the SMTP stand-in (aiosmtpd).
     public class EmailTests
     {
         private static Harness MailForm(int port)

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace FastDataIntegrity.Tests
 {
-    // J5, J7: the log folder, the applications grid and the check options.
+    // The log folder, the applications grid and the check options.
     public class OptionsTests
     {
         [Fact]

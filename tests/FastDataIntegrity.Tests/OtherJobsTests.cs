@@ -7,7 +7,7 @@ using Xunit;
 
 namespace FastDataIntegrity.Tests
 {
-    // J11 to J14: print, log folder, scheduled task, menus.
+    // Print, log folder, scheduled task, menus.
     public class OtherJobsTests
     {
         [Fact]

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace FastDataIntegrity.Tests
 {
-    // J9, J10: the run, Cancel, the notification, the unattended run; the engine's rules.
+    // The run, Cancel, the notification, the unattended run; the engine's rules.
     public class RunTests
     {
         private static string LogFile(Settings settings)

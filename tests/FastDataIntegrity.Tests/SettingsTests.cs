@@ -6,7 +6,7 @@ using Xunit;
 
 namespace FastDataIntegrity.Tests
 {
-    // J2: the settings file; the rules it rests on.
+    // The settings file; the rules it rests on.
     public class SettingsTests
     {
         private static Settings Read(string file)

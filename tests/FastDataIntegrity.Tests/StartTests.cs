@@ -7,7 +7,7 @@ using Xunit;
 
 namespace FastDataIntegrity.Tests
 {
-    // J1: start, licence prompts, Chilkat check, window placement.
+    // The start, licence prompts, Chilkat check, window placement.
     public class StartTests
     {
         [Fact]
